@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Xml.XPath;
+using System.Runtime.CompilerServices;
+using Settings.Core;
+
+namespace SettingsStorage
+{
+	internal class RecordStore
+	{
+		private ParameterBase[] parameters;
+
+		#region .ctor
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RecordStore()
+		{ ; }
+
+		#endregion
+
+		#region Public methods
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ParameterBase FindRecord(string name)
+		{
+			return parameters.First(x => x.Name == name);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SaveRecord(string text)
+		{
+			parameters = ParameterBase.Get(text);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetLocation()
+		{
+			return ParameterBase.Set(parameters);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,138 @@
+namespace ESMConfigurator
+{
+    using System;
+    using System.Windows.Forms;
+
+    public partial class X21Diagnostic : Form
+    {
+        private static readonly string TAG = "X21Diagnostic";
+        private X21COMPortExchange port;
+        private string savedContent;
+
+        public X21Diagnostic()
+        {
+            this.InitializeComponent();
+        }
+
+        private void Event_FormLoad(object sender, EventArgs e)
+        {
+        }
+
+        private X21COMPortExchange CreatePort()
+        {
+            X21COMPortExchange port = new X21COMPortExchange(1000);
+
+            return port;
+        }
+
+        private void Event_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            this.observeTimer.Stop();
+            if (this.port != null)
+            {
+                this.port.Close();
+                this.port = null;
+            }
+        }
+
+        private void Event_ObserveTimerTick(object sender, EventArgs e)
+        {
+            if (this.port != null)
+            {
+                if (this.port.IsOpenNew())
+
+                {
+                    // Get data if data is available
+                    if (this.port.IsDataAvailable())
+                    {
+                        byte[] readData = this.port.Read();
+                        if (readData != null)
+                        {
+                            string temp;
+                            if (this.showDigit8BitCheckBox.Checked == false)
+                            {
+                                temp = LogUtil.getString(readData);
+                            }
+                            else
+                            {
+                                temp = LogUtil.getStringDigit8(readData);
+                            }
+
+                            if (this.showFrameCheckBox.Checked == true)
+                            {
+                                this.resultTextBox.AppendText(savedContent + " << [" + temp + "]\n");
+                            }
+                            else
+                            {
+                                this.resultTextBox.AppendText(temp + "\n");
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        // Event close button pressed
+        private void Event_CloseButtonClick(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void Event_ExchangeButtonClick(object sender, EventArgs e)
+        {
+            // Input null string do nothing
+            if (this.inputTextBox.Text.Length == 0)
+            {
+                return;
+            }
+
+            this.port = this.CreatePort();
+            if (this.port != null)
+            {
+                byte[] sendData = new byte[10];
+                string[] buffer = this.inputTextBox.Text.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < buffer.Length; i++)
+                {
+                    sendData[i] = (byte)Convert.ToInt32(buffer[i], 16);
+                }
+
+                // Send and receive
+                this.port.Write(sendData);
+                savedContent = LogUtil.getString(sendData);
+                this.resultTextBox.AppendText("Send: " + LogUtil.getString(sendData) + "\n");
+                byte[] readData = this.port.ReadData(2);
+
+                // Set check or not
+                if (readData != null)
+                {
+                    string temp;
+                    if (this.showDigit8BitCheckBox.Checked == false)
+                    {
+                        temp = LogUtil.getString(readData);
+                    }
+                    else
+                    {
+                        temp = LogUtil.getStringDigit8(readData);
+                    }
+
+                    if (this.showFrameCheckBox.Checked == true)
+                    {
+                        this.resultTextBox.AppendText(savedContent + " << [" + temp + "]\n");
+                    }
+                    else
+                    {
+                        this.resultTextBox.AppendText(temp + "\n");
+                    }
+                }
+                else
+                {
+                    this.resultTextBox.AppendText("Get data response fail\n");
+                }
+            }
+            else
+            {
+                this.resultTextBox.AppendText("COMPortExchange instance create fail.");
+            }
+        }
+    }
+}
