@@ -5,6 +5,12 @@ using Xml2CSharp;
 
 namespace ESMConfigurator
 {
+    public delegate void _OnGetValue(UInt32 id, out UInt32 value);
+
+    public delegate void _OnQueryValue(UInt32 id, out UInt32 requestId, out UInt32 value, out UInt32 hoveId);
+
+    public delegate void _OnUpdateValue(Param param);
+
     public partial class ParametersPanel : UserControl
     {
         private bool _initialized = false;
@@ -29,11 +35,11 @@ namespace ESMConfigurator
             if (undefinedParameters == null)
                 return true;
 
-            for (int i = 0; i < Parameters.parameters.Count; i++)
+            for (int i = 0; i < Parameters.Param.Count; i++)
             {
-                if (Parameters.parameters[i].options.Count == 0)
+                if (Parameters.Param[i].Option.Count == 0)
                 {
-                    undefinedParameters.Add(Parameters.parameters[i].name);
+                    undefinedParameters.Add(Parameters.Param[i].Name);
                 }
             }
             if (undefinedParameters.Count > 0)
@@ -48,24 +54,24 @@ namespace ESMConfigurator
             UInt32 pValue = 0;
             UInt32 pHoveId = 0;
 
-            if (index < Parameters.parameters.Count)
+            if (index < Parameters.Param.Count)
             {
                 // Find the needed Value Id
-                foreach (var opt in Parameters.parameters[index].options)
+                foreach (var opt in Parameters.Param[index].Option)
                 {
                     try
                     {
                         if (_onGetValue != null)
-                            _onGetValue((UInt32)(UInt16.Parse(opt.id, System.Globalization.NumberStyles.HexNumber)), out pValue);
+                            _onGetValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out pValue);
                         else if (_onQueryValue != null)
-                            _onQueryValue((UInt32)(UInt16.Parse(opt.id, System.Globalization.NumberStyles.HexNumber)), out requestPId, out pValue, out pHoveId);
+                            _onQueryValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out requestPId, out pValue, out pHoveId);
                     }
                     catch
                     {
                     }
-                    if ((int)pValue == (UInt32)(UInt16.Parse(opt.value, System.Globalization.NumberStyles.HexNumber)))
+                    if ((int)pValue == (UInt32)(UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber)))
                     {
-                        pValue = (UInt32)(UInt16.Parse(opt.id, System.Globalization.NumberStyles.HexNumber));
+                        pValue = (UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber));
                         break;
                     }
                 }
@@ -80,19 +86,19 @@ namespace ESMConfigurator
             UInt32 hoveId = 0;
 
             // Find the needed Value Id
-            foreach (var opt in param.options)
+            foreach (var opt in param.Option)
             {
                 try
                 {
                     if (_onGetValue != null)
-                        _onGetValue((UInt32)(UInt16.Parse(opt.id, System.Globalization.NumberStyles.HexNumber)), out value);
+                        _onGetValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out value);
                     else if (_onQueryValue != null)
-                        _onQueryValue((UInt32)(UInt16.Parse(opt.id, System.Globalization.NumberStyles.HexNumber)), out requestPId, out value, out hoveId);
+                        _onQueryValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out requestPId, out value, out hoveId);
                 }
                 catch
                 {
                 }
-                if (value == (UInt32)(UInt16.Parse(opt.value, System.Globalization.NumberStyles.HexNumber)))
+                if (value == (UInt32)(UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber)))
                 {
                     return opt;
                 }
@@ -159,7 +165,7 @@ namespace ESMConfigurator
                     this.SuspendLayout();
                     questionsList.Clear();
 
-                    for (int i = 0; i < Parameters.parameters.Count; i++)
+                    for (int i = 0; i < Parameters.Param.Count; i++)
                     {
                         int x;
 
@@ -168,11 +174,11 @@ namespace ESMConfigurator
                             if (this.ForcedParameters == null)
                                 continue;
 
-                            Param param = Parameters.parameters[i];
+                            Param param = Parameters.Param[i];
                             if (param == null)
                                 continue;
                             
-                            if (this.ForcedParameters.parameters.FindIndex(delegate (Param p) { return string.Compare(p.name, Parameters.parameters[i].name, true) == 0; }) >= 0)
+                            if (this.ForcedParameters.Param.FindIndex(delegate (Param p) { return string.Compare(p.Name, Parameters.Param[i].Name, true) == 0; }) >= 0)
                             {
                                 continue;
                             }
@@ -199,11 +205,11 @@ namespace ESMConfigurator
                         var NewValue = new Label();
 
                         // Start to add option to each question
-                        if (Parameters.parameters[i].options.Count != 0)
+                        if (Parameters.Param[i].Option.Count != 0)
                         {
                             NewQuestion.LinkBehavior = LinkBehavior.SystemDefault;
                             NewQuestion.AutoSize = false;
-                            NewQuestion.Tag = Parameters.parameters[i];
+                            NewQuestion.Tag = Parameters.Param[i];
                             valuesList.Add(NewValue);
                             questionsList.Add(NewQuestion);
                         }
@@ -211,7 +217,7 @@ namespace ESMConfigurator
                         {
                             NewQuestion.AutoSize = false;
                             NewQuestion.LinkBehavior = LinkBehavior.SystemDefault;
-                            NewQuestion.Tag = Parameters.parameters[i];
+                            NewQuestion.Tag = Parameters.Param[i];
                         }
 
                         if (valueOnNewLine)
@@ -222,7 +228,7 @@ namespace ESMConfigurator
                         NewQuestion.Size = new System.Drawing.Size(nameWidth, NameHeight);
                         NewQuestion.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                         NewQuestion.AutoEllipsis = true;
-                        string _cString = Parameters.parameters[i]?.name;
+                        string _cString = Parameters.Param[i]?.Name;
                         NewQuestion.Text = _cString;
                         NewQuestion.LinkColor = System.Drawing.Color.MediumBlue;
                         NewQuestion.Click += HelpButton_Click;
@@ -232,7 +238,7 @@ namespace ESMConfigurator
                         NewValuesBackground.AutoSize = false;
                         NewValuesBackground.BackColor = System.Drawing.Color.Silver;
                         NewValuesBackground.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                        NewValuesBackground.Tag = Parameters.parameters[i];
+                        NewValuesBackground.Tag = Parameters.Param[i];
 
                         if (valueOnNewLine)
                         {
@@ -262,7 +268,7 @@ namespace ESMConfigurator
                         if (nameWidth == 0)
                             NewValue.Dock = System.Windows.Forms.DockStyle.Fill;
                         NewValue.Name = "label" + i; // naming it with the index of the parameter
-                        NewValue.Tag = Parameters.parameters[i];
+                        NewValue.Tag = Parameters.Param[i];
                         NewValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                         this.Controls.Add(NewValue);
 
@@ -279,13 +285,13 @@ namespace ESMConfigurator
         public void SetParameterValue(Param param, Option opt, bool noFireOnUpdateValue)
         {
             // try to find the relevant Question input 
-            for (int i = 0; i < Parameters.parameters.Count; i++)
+            for (int i = 0; i < Parameters.Param.Count; i++)
             {
-                if (param == Parameters.parameters[i])
+                if (param == Parameters.Param[i])
                 {
                     Control[] valueLabels = this.Controls.Find("label" + i, true);
                     if (valueLabels.Length > 0 && opt != null)
-                        valueLabels[0].Text = opt.values[0].displayValue; // handling text values
+                        valueLabels[0].Text = opt.Values[0].DisplayValue; // handling text values
                 }
             }
 
@@ -305,7 +311,7 @@ namespace ESMConfigurator
         {
             if (this.ForcedParameters == null)
                 return false;
-            if (this.ForcedParameters.parameters.Exists(p => string.Compare(p.name, e.name, true) == 0))
+            if (this.ForcedParameters.Param.Exists(p => string.Compare(p.Name, e.Name, true) == 0))
                 return true;
 
             return false;

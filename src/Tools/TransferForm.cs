@@ -3,7 +3,9 @@ namespace ESMConfigurator
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.IO;
     using System.Runtime.InteropServices;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
     using GsmSettings;
 
@@ -16,12 +18,14 @@ namespace ESMConfigurator
         private byte[] original;
         private bool originalOpened;
         private double percent;
+        private Task<bool> transfer;
 
         public TransferForm(FormMain formMain)
         {
             this.InitializeComponent();
             this.formMain = formMain;
-            this.moduleSettings = new GsmModuleSettings();
+            this.moduleSettings = new GsmModuleSettings(Properties.Resources.x21_default);
+            this.settingsGrid.SelectedObject = this.moduleSettings;
 
             this.progressBar.Visible = false;
             this.progressLabel.Visible = false;
@@ -41,7 +45,7 @@ namespace ESMConfigurator
         {
             if (this.port != null)
             {
-                if (this.port.IsOpenNew())
+                if (this.port.IsConnected())
                 {
                     // Change color
                     if (this.state.ForeColor != Color.Blue)
@@ -52,7 +56,7 @@ namespace ESMConfigurator
                         // Get data if data is available
                         if (this.port.IsDataAvailable())
                         {
-                            byte[] readData = port.Read();
+                            byte[] readData = port.GetUnprocessedData();
                         }
                     }
                 }
@@ -85,7 +89,7 @@ namespace ESMConfigurator
 
             if (this.port != null)
             {
-                this.port.Close();
+                this.port.Disconnect();
                 this.port = null;
             }
         }
@@ -115,6 +119,64 @@ namespace ESMConfigurator
                 this.progressBar.Visible = false;
                 this.progressLabel.Visible = false;
                 this.linkReuseOriginalFile.Visible = false;
+            }
+        }
+
+        private void Execute(object sender, EventArgs e)
+        {
+            if (Prompt.ShowDialog("Write to the X21?", TAG).Length == 0)
+            {
+                return;
+            }
+
+            this.port = this.CreatePort();
+            if (!this.port.IsConnected())
+            {
+                this.infoLabel.Text = "X21 is not connected";
+                return;
+            }
+
+            string fileName = this.openFileDialog.FileName;
+            byte[] settings = DownloadProvider.ProtoDataGet(this.moduleSettings.SaveToText());
+            this.port.SendDataProgressCallback = this.SendDataProgressCallback;
+            this.percent = 0;
+            this.progressBar.Visible = true;
+            this.progressLabel.Visible = true;
+            this.executeButton.Enabled = false;
+            this.transfer = Task.Run(() => this.Transfer(fileName, settings));
+            this.progressTimer.Start();
+        }
+
+        private bool Transfer(string fileName, byte[] settings)
+        {
+            bool acknowledged = true;
+            if (fileName.Length != 0)
+            {
+                byte[] firmware = File.ReadAllBytes(fileName);
+                this.port.BeginFWUpdate(firmware);
+                acknowledged = this.port.SendData(firmware);
+            }
+
+            this.port.BeginSettingsUpdate(settings);
+            acknowledged = this.port.SendData(settings) && acknowledged;
+            this.port.CommitUpdate(null);
+            return acknowledged;
+        }
+
+        private void SendDataProgressCallback(double progress)
+        {
+            this.percent = progress;
+        }
+
+        private void Event_ProgressTimerTick(object sender, EventArgs e)
+        {
+            this.progressBar.Value = (int)(this.percent * 100);
+            this.progressLabel.Text = this.progressBar.Value + "%";
+            if (this.transfer.IsCompleted)
+            {
+                this.progressTimer.Stop();
+                this.executeButton.Enabled = true;
+                this.infoLabel.Text = this.transfer.Result ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
             }
         }
 

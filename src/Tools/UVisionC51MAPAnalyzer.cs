@@ -12,6 +12,8 @@ namespace ESMConfigurator
         public UVisionC51MAPAnalyzer()
         {
             this.InitializeComponent();
+            this.ParameterComboBox.Items.Add(new ComboBoxItem("TyreIdSearchMap", 0, 4, true));
+            this.ParameterComboBox.SelectedIndex = 0;
         }
 
         public class ComboBoxItem

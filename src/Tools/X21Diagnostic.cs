@@ -16,6 +16,7 @@ namespace ESMConfigurator
 
         private void Event_FormLoad(object sender, EventArgs e)
         {
+            this.observeTimer.Start();
         }
 
         private X21COMPortExchange CreatePort()
@@ -30,7 +31,7 @@ namespace ESMConfigurator
             this.observeTimer.Stop();
             if (this.port != null)
             {
-                this.port.Close();
+                this.port.Disconnect();
                 this.port = null;
             }
         }
@@ -39,13 +40,13 @@ namespace ESMConfigurator
         {
             if (this.port != null)
             {
-                if (this.port.IsOpenNew())
+                if (this.port.IsConnected())
 
                 {
                     // Get data if data is available
                     if (this.port.IsDataAvailable())
                     {
-                        byte[] readData = this.port.Read();
+                        byte[] readData = this.port.GetUnprocessedData();
                         if (readData != null)
                         {
                             string temp;
@@ -97,7 +98,7 @@ namespace ESMConfigurator
                 }
 
                 // Send and receive
-                this.port.Write(sendData);
+                this.port.SendRawData(sendData);
                 savedContent = LogUtil.getString(sendData);
                 this.resultTextBox.AppendText("Send: " + LogUtil.getString(sendData) + "\n");
                 byte[] readData = this.port.ReadData(2);

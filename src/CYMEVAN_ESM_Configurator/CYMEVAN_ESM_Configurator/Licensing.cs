@@ -134,6 +134,17 @@ namespace ESMConfigurator
 			InitializeComponent();
 
 			parentForm = formMain;
+
+			tabControlLicenses = new TabControl { Dock = DockStyle.Fill };
+			foreach (string moduleName in new string[] { Localization.Loc.GeneralLicense, Localization.Loc.Cycloidal, Localization.Loc.RadioSwitch, Localization.Loc.VSM8SlimCoils })
+			{
+				LicenseParametersPanel panel = new LicenseParametersPanel { LicensedModuleName = moduleName, Dock = DockStyle.Fill };
+				TabPage tab = new TabPage(moduleName);
+				tab.Controls.Add(panel);
+				tabControlLicenses.TabPages.Add(tab);
+				licenseParamPanelCollection[moduleName] = panel;
+			}
+			pnlLicenseParams.Controls.Add(tabControlLicenses);
 		}
 
 		public Params LicensedParameters
@@ -228,7 +239,7 @@ namespace ESMConfigurator
 						{
 							if (subChild.Name == "ID")
 							{
-								p.ID = Convert.ToInt32(subChild.InnerText);
+								p.ID = subChild.InnerText;
 							}
 							else if (subChild.Name == "CategoryId")
 							{
@@ -261,7 +272,7 @@ namespace ESMConfigurator
 						{
 							Param pr = null;
 
-							foreach (Param pa in ps.ParamNames)
+							foreach (Param pa in ps.Param)
 							{
 								if (pa.ID == p.ID)
 								{
@@ -272,8 +283,8 @@ namespace ESMConfigurator
 
 							if ((pr != null) && (p.ID == pr.ID))
 							{
-								ps.ParamNames.Remove(pr);
-								ps.ParamNames.Add(p);
+								ps.Param.Remove(pr);
+								ps.Param.Add(p);
 							}
 						}
 					}
@@ -330,7 +341,7 @@ namespace ESMConfigurator
 
 			if (licensedParameters.TryGetValue(panel.LicensedModuleName, out Params paramsToUploadValue))
 			{
-				foreach (Param p in paramsToUploadValue.ParamNames)
+				foreach (Param p in paramsToUploadValue.Param)
 					parameters[p.Name] = p.Value;
 
 				switch (objIndex)

@@ -216,7 +216,7 @@ namespace ESMConfigurator
 				var response = Exchange(MessageType.MSG_TYPE_REQUEST_VERSION, null, 0, 1);
 				if (response != null)
 				{
-					return Encoding.ASCII.GetString(response, 0, response.Length - 1);
+					return Encoding.ASCII.GetString(response, messageHeaderLength, response.Length - messageHeaderLength - 1);
 				}
 			}
 
@@ -309,7 +309,7 @@ namespace ESMConfigurator
 			var responseDataHashptr = GCHandle.Alloc(responseData, GCHandleType.Pinned);
 
 			var crc = X21Tools.CRC32(responseData, 0, (int)data.Length + headerSize - 2);
-			Marshal.WriteInt16(responseDataHashptr.AddrOfPinnedObject() + (int)data.Length + headerSize - 2, (Int16)crc);
+			Marshal.WriteInt16(responseDataHashptr.AddrOfPinnedObject() + headerSize - 2, (Int16)crc);
 
 			responseDataHashptr.Free();
 

@@ -179,11 +179,61 @@ namespace Xml2CSharp {
 			get { return this.visible; }
 			set { this.visible = value; }
 		}
+		
+		private int categoryId;
+		///<summary>
+		///Gets or sets the CategoryId
+		///</summary>
+		[XmlAttribute(AttributeName="CategoryId")]
+		public int CategoryId {
+			get { return this.categoryId; }
+			set { this.categoryId = value; }
+		}
+		
+		private string value;
+		///<summary>
+		///Gets or sets the Value
+		///</summary>
+		[XmlAttribute(AttributeName="Value")]
+		public string Value {
+			get { return this.value; }
+			set { this.value = value; }
+		}
+		
+		private int valueType;
+		///<summary>
+		///Gets or sets the ValueType
+		///</summary>
+		[XmlAttribute(AttributeName="ValueType")]
+		public int ValueType {
+			get { return this.valueType; }
+			set { this.valueType = value; }
+		}
+		
+		private int unitId;
+		///<summary>
+		///Gets or sets the UnitId
+		///</summary>
+		[XmlAttribute(AttributeName="UnitId")]
+		public int UnitId {
+			get { return this.unitId; }
+			set { this.unitId = value; }
+		}
+		
+		private int condition;
+		///<summary>
+		///Gets or sets the Condition
+		///</summary>
+		[XmlAttribute(AttributeName="Condition")]
+		public int Condition {
+			get { return this.condition; }
+			set { this.condition = value; }
+		}
 	}
 
 	[XmlRoot(ElementName="Params")]
 	public class Params {
-		private System.Collections.Generic.List<Param> param;
+		private System.Collections.Generic.List<Param> param = new System.Collections.Generic.List<Param>();
 		///<summary>
 		///Gets or sets the Param
 		///</summary>
@@ -192,6 +242,113 @@ namespace Xml2CSharp {
 			get { return this.param; }
 			set { this.param = value; }
 		}
+		
+		private string machineName;
+		///<summary>
+		///Gets or sets the MachineName
+		///</summary>
+		[XmlAttribute(AttributeName="MachineName")]
+		public string MachineName {
+			get { return this.machineName; }
+			set { this.machineName = value; }
+		}
+		
+		private string product;
+		///<summary>
+		///Gets or sets the Product
+		///</summary>
+		[XmlAttribute(AttributeName="Product")]
+		public string Product {
+			get { return this.product; }
+			set { this.product = value; }
+		}
+		
+		private string purchaseDate;
+		///<summary>
+		///Gets or sets the PurchaseDate
+		///</summary>
+		[XmlAttribute(AttributeName="PurchaseDate")]
+		public string PurchaseDate {
+			get { return this.purchaseDate; }
+			set { this.purchaseDate = value; }
+		}
+		
+		private string mode;
+		///<summary>
+		///Gets or sets the Mode
+		///</summary>
+		[XmlAttribute(AttributeName="Mode")]
+		public string Mode {
+			get { return this.mode; }
+			set { this.mode = value; }
+		}
+		
+		private string version;
+		///<summary>
+		///Gets or sets the Version
+		///</summary>
+		[XmlAttribute(AttributeName="Version")]
+		public string Version {
+			get { return this.version; }
+			set { this.version = value; }
+		}
+	}
+
+	[XmlRoot(ElementName="Option")]
+	public class Option {
+		private string id;
+		///<summary>
+		///Gets or sets the ID
+		///</summary>
+		[XmlAttribute(AttributeName="ID")]
+		public string ID {
+			get { return this.id; }
+			set { this.id = value; }
+		}
+		
+		private string value;
+		///<summary>
+		///Gets or sets the Value
+		///</summary>
+		[XmlAttribute(AttributeName="Value")]
+		public string Value {
+			get { return this.value; }
+			set { this.value = value; }
+		}
+		private System.Collections.Generic.List<Values> values;
+		///<summary>
+		///Gets or sets the Values
+		///</summary>
+		[XmlElement(ElementName="Values")]
+		public System.Collections.Generic.List<Values> Values {
+			get { return this.values; }
+			set { this.values = value; }
+		}
+	}
+
+	[XmlRoot(ElementName="Values")]
+	public class Values {
+		private string displayValue;
+		///<summary>
+		///Gets or sets the DisplayValue
+		///</summary>
+		[XmlAttribute(AttributeName="DisplayValue")]
+		public string DisplayValue {
+			get { return this.displayValue; }
+			set { this.displayValue = value; }
+		}
+	}
+
+	[XmlRoot(ElementName="Mode")]
+	public class Mode {
+	}
+
+	[XmlRoot(ElementName="AdapterType")]
+	public class AdapterType {
+	}
+
+	[XmlRoot(ElementName="SupportList")]
+	public class SupportList {
 	}
 
 	[XmlRoot(ElementName="Modes")]
@@ -347,12 +504,12 @@ namespace Xml2CSharp {
 			get { return this.ioMap; }
 			set { this.ioMap = value; }
 		}
-		private ForcedParams forcedParams;
+		private Params forcedParams;
 		///<summary>
 		///Gets or sets the ForcedParams
 		///</summary>
 		[XmlElement(ElementName="ForcedParams")]
-		public ForcedParams ForcedParams {
+		public Params ForcedParams {
 			get { return this.forcedParams; }
 			set { this.forcedParams = value; }
 		}

@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ESMConfigurator;
+using ESMConfigurator.Properties;
+using Xunit;
+
+public class X21LinkTests
+{
+    private static void WithPort(Action<X21COMPortExchange> test)
+    {
+        using (new X21Device())
+        {
+            var port = new X21COMPortExchange(1000);
+            Assert.True(port.IsConnected());
+            try
+            {
+                test(port);
+            }
+            finally
+            {
+                port.Disconnect();
+            }
+        }
+    }
+
+    [Fact]
+    public void ReadsTheFirmwareVersion()
+    {
+        WithPort(port => Assert.Equal("X21 stand-in 1.0", port.GetFWVersion()));
+    }
+
+    [Fact]
+    public void DownloadsTheSettingsInFragments()
+    {
+        WithPort(port =>
+        {
+            Assert.True(port.GetSettings(out string text, out byte[] database));
+            Assert.Equal(Resources.x21_default, text);
+            Assert.Equal(Encoding.ASCII.GetBytes(text + "\0"), database);
+        });
+    }
+
+    [Fact]
+    public void UpdatedSettingsAreDownloadedAfterTheCommit()
+    {
+        WithPort(port =>
+        {
+            string text = Resources.x21_default.Replace("GPRS_NAME=internet", "GPRS_NAME=test.apn");
+            byte[] data = DownloadProvider.ProtoDataGet(text);
+            port.BeginSettingsUpdate(data);
+            Assert.True(port.SendData(data));
+            port.CommitUpdate(null);
+
+            Assert.True(port.GetSettings(out string downloaded, out _));
+            Assert.Equal(text, downloaded);
+        });
+    }
+
+    [Fact]
+    public void RebootWaitsForTheDeviceToStart()
+    {
+        WithPort(port => Assert.True(port.Reboot(10)));
+    }
+
+    [Fact]
+    public void GsmModuleUpdateIsAccepted()
+    {
+        WithPort(port =>
+        {
+            Assert.True(port.GSMStartUpdate(new byte[] { 1, 2, 3 }));
+            Assert.True(port.GSMSendUpdateData(new byte[] { 5, 6, 7, 8 }, 4));
+            Assert.True(port.GSMConfirmUpdateData());
+        });
+    }
+
+    [Fact]
+    public void ExchangeGivesNullWithoutAWholeAnswer()
+    {
+        WithPort(port =>
+        {
+            Assert.Null(port.Exchange(X21COMPortExchange.MessageType.MSG_TYPE_BEGIN_UPDATE_ACK, null, 0, 0.3));
+            // the version answer is shorter than the 100 payload bytes asked for
+            Assert.Null(port.Exchange(X21COMPortExchange.MessageType.MSG_TYPE_REQUEST_VERSION, null, 100, 1));
+        });
+    }
+
+    [Fact]
+    public void DiagnosticSendShowsTheFrameAndTheAnswer()
+    {
+        using (new X21Device())
+        using (var form = new X21Diagnostic())
+        {
+            form.Show();
+            var input = Ui.Field<RichTextBox>(form, "inputTextBox");
+            var result = Ui.Field<RichTextBox>(form, "resultTextBox");
+            var send = Ui.Field<Button>(form, "exchangeButton");
+
+            send.PerformClick();
+            Assert.Equal("", result.Text);
+
+            input.Text = "0A 00 0E 00";
+            send.PerformClick();
+            form.Close();
+
+            var answer = new byte[] { 0x15, 0x00, 0x0E, 0x00 }.Concat(Encoding.ASCII.GetBytes("X21 stand-in 1.0\0"));
+            string sent = "0A 00 0E 00 00 00 00 00 00 00";
+            Assert.Equal("Send: " + sent + "\n" + sent + " << [" + string.Join(" ", answer.Select(b => b.ToString("X2"))) + "]\n", result.Text);
+        }
+    }
+
+    [Fact]
+    public void LogUtilFormatsHexAndEightBitDigits()
+    {
+        Assert.Equal("0A FF 00", LogUtil.getString(new byte[] { 0x0A, 0xFF, 0x00 }));
+        Assert.Equal(
+            "00000001 00000010 00000011 00000100 00000101 00000110 00000111 00001000\n11111111",
+            LogUtil.getStringDigit8(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 0xFF }));
+    }
+}
