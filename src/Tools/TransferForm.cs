@@ -129,7 +129,11 @@ namespace ESMConfigurator
                 return;
             }
 
-            this.port = this.CreatePort();
+            if (this.port == null || !this.port.IsConnected())
+            {
+                this.port = this.CreatePort();
+            }
+
             if (!this.port.IsConnected())
             {
                 this.infoLabel.Text = "X21 is not connected";

@@ -82,7 +82,7 @@ namespace ESMConfigurator
 						}
 					}
 				}
-				Thread.Sleep(5);
+				Thread.Sleep(1);
 			} while (timer.ElapsedMilliseconds < timeout * 1000);
 
 			return null;
