@@ -108,7 +108,7 @@ class Device:
             self.send(frame(RESTART))
             self.boot_at = time.monotonic() + 1.0
         elif msg_type == DIAGNOSTIC_MODE:
-            self.send(frame(DIAGNOSTIC_MODE))
+            pass  # diagnostic mode: no answer, the GSM commands follow
         elif msg_type == GSM_START_UPDATE:
             self.send(frame(GSM_START_UPDATE, bytes([1, 0, 0, 0, 0, 0, 0])))
         elif msg_type == GSM_SEND_UPDATE_DATA and payload:

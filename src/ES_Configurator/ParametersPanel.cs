@@ -271,6 +271,7 @@ namespace ESMConfigurator
                         NewValue.Tag = Parameters.Param[i];
                         NewValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                         this.Controls.Add(NewValue);
+                        NewValue.BringToFront();
 
                         ypos++; // inrement the row number for formatting
                         _panelItemPosition++;

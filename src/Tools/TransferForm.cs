@@ -180,6 +180,12 @@ namespace ESMConfigurator
             {
                 this.progressTimer.Stop();
                 this.executeButton.Enabled = true;
+                if (this.transfer.Result)
+                {
+                    this.progressBar.Value = 100;
+                    this.progressLabel.Text = this.progressBar.Value + "%";
+                }
+
                 this.infoLabel.Text = this.transfer.Result ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -33,7 +34,9 @@ public class LicensingTests
                 Environment.SetEnvironmentVariable("ESM_DEVICE_ID", Id);
                 Apply(licensing);
                 Assert.Equal("Device Info ID:01020342484C45" + "08090A0B0C0D0E0F101112131415161718", Ui.Field<Label>(licensing, "labelDeviceInfo").Text);
-                Assert.Equal("Device Version:2.5", Ui.Field<Label>(licensing, "labelVersion").Text);
+                var version = Ui.Field<Label>(licensing, "labelVersion");
+                Assert.Equal("Device Version:2.5", version.Text);
+                Assert.Same(version, licensing.GetChildAtPoint(new Point(version.Left + 1, version.Top + 1)));
             }
         }
         finally

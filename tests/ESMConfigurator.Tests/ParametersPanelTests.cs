@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using ESMConfigurator;
 using Xml2CSharp;
@@ -58,7 +60,9 @@ public class ParametersPanelTests
             Param siren = panel.Parameters.Param[1];
 
             panel.SetParameterValue(siren, siren.Option[0], true);
-            Assert.Equal("Loud", panel.Controls.Find("label1", true)[0].Text);
+            Control value = panel.Controls.Find("label1", true)[0];
+            Assert.Equal("Loud", value.Text);
+            Assert.Same(value, panel.GetChildAtPoint(new Point(value.Left + 1, value.Top + 1)));
             Assert.Empty(updated);
 
             panel.SetParameterValue(siren, siren.Option[0], false);

@@ -56,6 +56,8 @@ public class WindowTests
                 Ui.Field<OpenFileDialog>(form, "openFileDialog").FileName = firmware;
 
                 Assert.Equal("X21 acknowledged the transfer", Execute(form).Text);
+                Assert.Equal(100, Ui.Field<ProgressBar>(form, "progressBar").Value);
+                Assert.Equal("100%", Ui.Field<Label>(form, "progressLabel").Text);
                 form.Close();
             }
 

@@ -59,16 +59,11 @@ public class X21LinkTests
     }
 
     [Fact]
-    public void RebootWaitsForTheDeviceToStart()
-    {
-        WithPort(port => Assert.True(port.Reboot(10)));
-    }
-
-    [Fact]
-    public void GsmModuleUpdateIsAccepted()
+    public void GsmModuleUpdateFollowsTheReboot()
     {
         WithPort(port =>
         {
+            Assert.True(port.Reboot(10));
             Assert.True(port.GSMStartUpdate(new byte[] { 1, 2, 3 }));
             Assert.True(port.GSMSendUpdateData(new byte[] { 5, 6, 7, 8 }, 4));
             Assert.True(port.GSMConfirmUpdateData());

@@ -62,7 +62,7 @@ namespace ESMConfigurator
 			// labelVersion
 			//
 			labelVersion.AutoSize = true;
-			labelVersion.Location = new System.Drawing.Point(220, 9);
+			labelVersion.Location = new System.Drawing.Point(500, 9);
 			labelVersion.Name = "labelVersion";
 			labelVersion.Size = new System.Drawing.Size(75, 12);
 			labelVersion.Text = "Device Version:";
