@@ -87,7 +87,11 @@ namespace ESMConfigurator
                 return;
             }
 
-            this.port = this.CreatePort();
+            if (this.port == null || !this.port.IsConnected())
+            {
+                this.port = this.CreatePort();
+            }
+
             if (this.port != null)
             {
                 byte[] sendData = new byte[10];

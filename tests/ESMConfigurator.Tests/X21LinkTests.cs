@@ -97,11 +97,20 @@ public class X21LinkTests
 
             input.Text = "0A 00 0E 00";
             send.PerformClick();
+            var firstPort = Ui.Field<X21COMPortExchange>(form, "port");
+            input.Text = "0A 00 C8 00";
+            send.PerformClick();
+            // the second Send goes through the port that the first one opened
+            Assert.Same(firstPort, Ui.Field<X21COMPortExchange>(form, "port"));
             form.Close();
 
-            var answer = new byte[] { 0x15, 0x00, 0x0E, 0x00 }.Concat(Encoding.ASCII.GetBytes("X21 stand-in 1.0\0"));
-            string sent = "0A 00 0E 00 00 00 00 00 00 00";
-            Assert.Equal("Send: " + sent + "\n" + sent + " << [" + string.Join(" ", answer.Select(b => b.ToString("X2"))) + "]\n", result.Text);
+            Func<string, byte[], string> exchange = (sent, answer) =>
+                "Send: " + sent + "\n" + sent + " << [" + string.Join(" ", answer.Select(b => b.ToString("X2"))) + "]\n";
+            var version = new byte[] { 0x15, 0x00, 0x0E, 0x00 }.Concat(Encoding.ASCII.GetBytes("X21 stand-in 1.0\0"));
+            var fragment = new byte[] { 0x6C, 0x00, 0xC0, 0x00, 0, 0, 0, 0 }.Concat(Encoding.ASCII.GetBytes(Resources.x21_default).Take(100));
+            Assert.Equal(
+                exchange("0A 00 0E 00 00 00 00 00 00 00", version.ToArray()) + exchange("0A 00 C8 00 00 00 00 00 00 00", fragment.ToArray()),
+                result.Text);
         }
     }
 
