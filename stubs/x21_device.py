@@ -2,8 +2,9 @@
 """Stand-in for the X21 device (not the real device): answers the X21 serial
 protocol on a pseudo-terminal.
 
-Usage: python3 stubs/x21_device.py LINK
+Usage: python3 stubs/x21_device.py LINK [BOOT_SECONDS]
 LINK (e.g. COM1) becomes a symlink to the pty slave, removed on exit.
+BOOT_SECONDS (1 by default): how long after a restart the "X21 started" text comes.
 """
 import os
 import select
@@ -67,8 +68,9 @@ def until_zero(data):
 
 
 class Device:
-    def __init__(self, master):
+    def __init__(self, master, boot_seconds):
         self.master = master
+        self.boot_seconds = boot_seconds
         self.version = "X21 stand-in 1.0"
         self.settings = default_settings()
         self.pending = {}
@@ -106,7 +108,7 @@ class Device:
             self.pending.clear()  # a wave update (196) is simply kept until here
         elif msg_type == RESTART:
             self.send(frame(RESTART))
-            self.boot_at = time.monotonic() + 1.0
+            self.boot_at = time.monotonic() + self.boot_seconds
         elif msg_type == DIAGNOSTIC_MODE:
             pass  # diagnostic mode: no answer, the GSM commands follow
         elif msg_type == GSM_START_UPDATE:
@@ -157,13 +159,13 @@ class Device:
 
 
 def main():
-    if len(sys.argv) != 2:
+    if len(sys.argv) not in (2, 3):
         raise SystemExit(__doc__)
     link = os.path.abspath(sys.argv[1])
     master, slave = os.openpty()
     os.set_blocking(master, False)
     tty.setraw(slave)  # slave stays open for the whole run: the master never sees EIO
-    device = Device(master)
+    device = Device(master, float(sys.argv[2]) if len(sys.argv) == 3 else 1.0)
     if os.path.lexists(link):
         os.remove(link)
     os.symlink(os.ttyname(slave), link)

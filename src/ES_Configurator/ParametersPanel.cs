@@ -53,6 +53,7 @@ namespace ESMConfigurator
             UInt32 requestPId = 0;
             UInt32 pValue = 0;
             UInt32 pHoveId = 0;
+            UInt32 pId = 0;
 
             if (index < Parameters.Param.Count)
             {
@@ -71,12 +72,12 @@ namespace ESMConfigurator
                     }
                     if ((int)pValue == (UInt32)(UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber)))
                     {
-                        pValue = (UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber));
+                        pId = (UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber));
                         break;
                     }
                 }
             }
-            return pValue;
+            return pId;
         }
 
         public Option GetParameterValue(Param param)
@@ -169,11 +170,8 @@ namespace ESMConfigurator
                     {
                         int x;
 
-                        if(skipUnvisible)
+                        if(skipUnvisible && this.ForcedParameters != null)
                         {
-                            if (this.ForcedParameters == null)
-                                continue;
-
                             Param param = Parameters.Param[i];
                             if (param == null)
                                 continue;
@@ -278,8 +276,8 @@ namespace ESMConfigurator
                     }
                     this.ResumeLayout(false);
                     this.PerformLayout();
+                    _initialized = true;
                 }
-                _initialized = true;
             }
         }
 

@@ -106,7 +106,8 @@ namespace ESMConfigurator
             this.openFileDialog = new OpenFileDialog
             {
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
-                RestoreDirectory = true
+                RestoreDirectory = true,
+                FileName = this.openFileDialog.FileName
             };
 
             object selectItem = this.formMain.SelectDeviceCombo.SelectedItem;
@@ -180,13 +181,13 @@ namespace ESMConfigurator
             {
                 this.progressTimer.Stop();
                 this.executeButton.Enabled = true;
-                if (this.transfer.Result)
+                if (!this.transfer.IsFaulted && this.transfer.Result)
                 {
                     this.progressBar.Value = 100;
                     this.progressLabel.Text = this.progressBar.Value + "%";
                 }
 
-                this.infoLabel.Text = this.transfer.Result ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
+                this.infoLabel.Text = !this.transfer.IsFaulted && this.transfer.Result ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
             }
         }
 

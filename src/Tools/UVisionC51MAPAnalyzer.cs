@@ -80,10 +80,9 @@ namespace ESMConfigurator
 
         private void ParameterComboBoxSelectionChangeCommitted(object sender, EventArgs e)
         {
-            List<string> mapList = this.GetTyreIdSearchMap((ComboBoxItem)this.ParameterComboBox.SelectedItem);
-            if (mapList == null)
+            if (this.hexFileData != null)
             {
-                return;
+                this.DisplayButtonClick(sender, e);
             }
         }
 
@@ -95,8 +94,8 @@ namespace ESMConfigurator
             {
                 for (int i = 0; i < type.Length; i++)
                 {
-                    string lower = this.hexFileData[type.Address + i] > 9 ? ((char)(this.hexFileData[type.Address + i] + 'a' - 10)).ToString() : this.hexFileData[type.Address + i].ToString("x");
-                    string upper = this.hexFileData[type.Address + i] > 255 ? "f" : "0";
+                    string lower = (this.hexFileData[type.Address + i] & 0x0F).ToString("x");
+                    string upper = (this.hexFileData[type.Address + i] >> 4).ToString("x");
                     buffer.Add((type.Length - i - 1).ToString("x") + upper + ":" + lower);
                 }
             }
@@ -107,8 +106,8 @@ namespace ESMConfigurator
                 {
                     for (int i = 0; i < type.Length; i++)
                     {
-                        string lower = this.hexFileData[type.Address + 1 + j * type.Length + i] > 9 ? ((char)(this.hexFileData[type.Address + 1 + j * type.Length + i] + 'a' - 10)).ToString() : this.hexFileData[type.Address + 1 + j * type.Length + i].ToString("x");
-                        string upper = this.hexFileData[type.Address + 1 + j * type.Length + i] > 255 ? "f" : "0";
+                        string lower = (this.hexFileData[type.Address + 1 + j * type.Length + i] & 0x0F).ToString("x");
+                        string upper = (this.hexFileData[type.Address + 1 + j * type.Length + i] >> 4).ToString("x");
                         buffer.Add(((arrayLength - j - 1) * type.Length + i).ToString("x") + upper + ":" + lower);
                     }
                 }
@@ -147,7 +146,7 @@ namespace ESMConfigurator
             }
             catch (Exception ex)
             {
-                // Nothing
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -94,11 +94,19 @@ namespace ESMConfigurator
 
             if (this.port != null)
             {
-                byte[] sendData = new byte[10];
                 string[] buffer = this.inputTextBox.Text.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                byte[] sendData = new byte[Math.Max(10, buffer.Length)];
                 for (int i = 0; i < buffer.Length; i++)
                 {
-                    sendData[i] = (byte)Convert.ToInt32(buffer[i], 16);
+                    try
+                    {
+                        sendData[i] = (byte)Convert.ToInt32(buffer[i], 16);
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                    {
+                        this.resultTextBox.AppendText("Not a hex value: " + buffer[i] + "\n");
+                        return;
+                    }
                 }
 
                 // Send and receive

@@ -73,6 +73,8 @@ public class LicensingTests
         Assert.Equal(new byte[] { 0x0A, 0xFF }, Licensing.StringToByteArray("0aFF"));
         Assert.Equal(new byte[] { 0x0A, 0xFF }, Utils.StringToByteArray("0aFF"));
         Assert.Throws<ArgumentException>(() => Utils.StringToByteArray("ABC"));
+        Ui.Confirm("Ошибка", false);
+        Assert.Throws<ArgumentException>(() => Utils.StringToByteArray("0G"));
         Assert.Equal("0AFF", Utils.ByteArrayToString(new byte[] { 0x0A, 0xFF }));
         Assert.Equal("", Utils.ByteArrayToString(null));
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ESMConfigurator;
@@ -19,11 +20,11 @@ public class ParametersPanelTests
 
     private static readonly Dictionary<uint, uint> DeviceValues = new Dictionary<uint, uint> { { 0x10, 1 }, { 0x11, 1 }, { 0x20, 7 } };
 
-    private static ParametersPanel Panel()
+    private static ParametersPanel Panel(bool skipUnvisible = false, Params forced = null)
     {
-        var panel = new ParametersPanel { Parameters = (Params)new XmlSerializer(typeof(Params)).Deserialize(new StringReader(Xml)), NameHeight = 20 };
+        var panel = new ParametersPanel { Parameters = (Params)new XmlSerializer(typeof(Params)).Deserialize(new StringReader(Xml)), NameHeight = 20, ForcedParameters = forced };
         panel.OnGetValue += (uint id, out uint value) => DeviceValues.TryGetValue(id, out value);
-        panel.ShowParametersPanel(false, 100, 100, false);
+        panel.ShowParametersPanel(false, 100, 100, skipUnvisible);
         return panel;
     }
 
@@ -76,5 +77,13 @@ public class ParametersPanelTests
         var undefined = new List<string>();
         Assert.False(Panel().IsAllParametersDefined(ref undefined));
         Assert.Equal(new[] { "Undefined" }, undefined);
+    }
+
+    [Fact]
+    public void SkipUnvisibleLeavesOutOnlyTheForcedParameters()
+    {
+        Func<ParametersPanel, string[]> names = panel => panel.Controls.OfType<LinkLabel>().Select(l => l.Text).ToArray();
+        Assert.Equal(new[] { "Lock", "Siren", "Undefined" }, names(Panel(true)));
+        Assert.Equal(new[] { "Siren", "Undefined" }, names(Panel(true, new Params { Param = { new Param { Name = "lock" } } })));
     }
 }

@@ -14,12 +14,12 @@ internal sealed class X21Device : IDisposable
 {
     private readonly Process process;
 
-    public X21Device()
+    public X21Device(int bootSeconds = 1)
     {
         var stubs = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!File.Exists(Path.Combine(stubs.FullName, "stubs", "x21_device.py")))
             stubs = stubs.Parent;
-        this.process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(stubs.FullName, "stubs", "x21_device.py") + "\" COM1")
+        this.process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(stubs.FullName, "stubs", "x21_device.py") + "\" COM1 " + bootSeconds)
         {
             UseShellExecute = false,
             WorkingDirectory = Environment.CurrentDirectory,
@@ -58,8 +58,8 @@ internal static class Ui
         }
     }
 
-    // Confirms the next modal window with this caption, from inside its own message loop
-    public static void Confirm(string caption)
+    // Confirms (or, when accept is false, closes) the next modal window with this caption, from inside its own message loop
+    public static void Confirm(string caption, bool accept = true)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (sender, e) =>
@@ -68,7 +68,10 @@ internal static class Ui
             if (prompt != null)
             {
                 timer.Dispose();
-                prompt.AcceptButton.PerformClick();
+                if (accept)
+                    prompt.AcceptButton.PerformClick();
+                else
+                    prompt.Close();
             }
         };
         timer.Start();

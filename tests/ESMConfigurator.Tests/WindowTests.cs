@@ -34,6 +34,7 @@ public class WindowTests
     private static Label Execute(TransferForm form)
     {
         var info = Ui.Field<Label>(form, "infoLabel");
+        info.Text = "";
         Ui.Confirm("X21");
         Ui.Field<Button>(form, "executeButton").PerformClick();
         Ui.Pump(() => info.Text.Length != 0, 60000);
@@ -54,10 +55,17 @@ public class WindowTests
                 form.Show();
                 Ui.Field<GsmModuleSettings>(form, "moduleSettings").APN = "test.apn";
                 Ui.Field<OpenFileDialog>(form, "openFileDialog").FileName = firmware;
+                // a file dialog opened again and cancelled keeps the chosen firmware
+                Ui.Confirm("Open", false);
+                Ui.Field<Button>(form, "browseButton").PerformClick();
 
                 Assert.Equal("X21 acknowledged the transfer", Execute(form).Text);
                 Assert.Equal(100, Ui.Field<ProgressBar>(form, "progressBar").Value);
                 Assert.Equal("100%", Ui.Field<Label>(form, "progressLabel").Text);
+
+                // a firmware file that cannot be read ends the transfer unacknowledged
+                Ui.Field<OpenFileDialog>(form, "openFileDialog").FileName = firmware + ".missing";
+                Assert.Equal("X21 did not acknowledge the transfer", Execute(form).Text);
                 form.Close();
             }
 
@@ -125,7 +133,7 @@ public class WindowTests
 
         TypeConverter canSpeed = properties["CanSpeed"].Converter;
         Assert.Equal("Авто", canSpeed.ConvertTo((ushort)0, typeof(string)));
-        Assert.Equal((ushort)500, canSpeed.ConvertTo((ushort)500, typeof(string)));
+        Assert.Equal("500 кБит/с", canSpeed.ConvertToString((ushort)500));
         Assert.Equal((ushort)0, canSpeed.ConvertFrom("Авто"));
         Assert.Equal((ushort)100, canSpeed.ConvertFrom("100 кБит/с"));
         Assert.Equal((ushort)500, canSpeed.ConvertFrom("500 кБит/с"));
@@ -140,15 +148,20 @@ public class WindowTests
             var result = Ui.Field<RichTextBox>(form, "ServoMotorResultTextBox");
             var display = Ui.Field<Button>(form, "DisplayButton");
 
+            // without a file, choosing the item shows nothing and Display shows no map (but an error, closed here)
+            Ui.Call(form, "ParameterComboBoxSelectionChangeCommitted", null, null);
+            Ui.Confirm(form.Text, false);
             display.PerformClick();
             Assert.Equal("", result.Text);
 
             string map = Path.GetTempFileName();
-            File.WriteAllBytes(map, new byte[] { 2, 1, 2, 3, 4, 5, 6, 7, 12 });
+            File.WriteAllBytes(map, new byte[] { 2, 1, 2, 3, 4, 5, 6, 7, 0xAC });
             form.GetType().GetField("hexFileData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, File.ReadAllBytes(map));
             File.Delete(map);
             display.PerformClick();
-            Assert.Equal("40:1\t50:2\t60:3\t70:4\t00:5\t10:6\t20:7\t30:c\t\n", result.Text);
+            Ui.Call(form, "ParameterComboBoxSelectionChangeCommitted", null, null);
+            string shown = "40:1\t50:2\t60:3\t70:4\t00:5\t10:6\t20:7\t3a:c\t\n";
+            Assert.Equal(shown + shown, result.Text);
         }
     }
 }

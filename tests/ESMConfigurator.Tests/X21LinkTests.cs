@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ESMConfigurator;
 using ESMConfigurator.Properties;
@@ -8,9 +12,9 @@ using Xunit;
 
 public class X21LinkTests
 {
-    private static void WithPort(Action<X21COMPortExchange> test)
+    private static void WithPort(Action<X21COMPortExchange> test, int bootSeconds = 1)
     {
-        using (new X21Device())
+        using (new X21Device(bootSeconds))
         {
             var port = new X21COMPortExchange(1000);
             Assert.True(port.IsConnected());
@@ -71,6 +75,35 @@ public class X21LinkTests
     }
 
     [Fact]
+    public void RebootWaitsForAStartPastTheFirstFiveSeconds()
+    {
+        WithPort(port => Assert.True(port.Reboot(12)), 6);
+    }
+
+    [Fact]
+    public void NoReceivedByteIsLostWhileTheCallerTakesThem()
+    {
+        WithPort(port =>
+        {
+            const int answers = 300, answerLength = 21; // the version answer: 4 header bytes, "X21 stand-in 1.0\0"
+            var requests = Task.Run(() =>
+            {
+                for (int i = 0; i < answers; i++)
+                {
+                    port.SendRawData(new byte[] { 0x04, 0x00, 0x0E, 0x00 });
+                    Thread.Sleep(1);
+                }
+            });
+            var received = new List<byte>();
+            var timer = Stopwatch.StartNew();
+            while (received.Count < answers * answerLength && timer.ElapsedMilliseconds < 5000)
+                received.AddRange(port.GetUnprocessedData());
+            requests.Wait();
+            Assert.Equal(answers * answerLength, received.Count);
+        });
+    }
+
+    [Fact]
     public void ExchangeGivesNullWithoutAWholeAnswer()
     {
         WithPort(port =>
@@ -102,6 +135,11 @@ public class X21LinkTests
             send.PerformClick();
             // the second Send goes through the port that the first one opened
             Assert.Same(firstPort, Ui.Field<X21COMPortExchange>(form, "port"));
+            // more than ten values are all sent; a value that is not hex sends nothing
+            input.Text = "0C 00 0E 00 00 00 00 00 00 00 00 00";
+            send.PerformClick();
+            input.Text = "0A 00 0G";
+            send.PerformClick();
             form.Close();
 
             Func<string, byte[], string> exchange = (sent, answer) =>
@@ -109,7 +147,8 @@ public class X21LinkTests
             var version = new byte[] { 0x15, 0x00, 0x0E, 0x00 }.Concat(Encoding.ASCII.GetBytes("X21 stand-in 1.0\0"));
             var fragment = new byte[] { 0x6C, 0x00, 0xC0, 0x00, 0, 0, 0, 0 }.Concat(Encoding.ASCII.GetBytes(Resources.x21_default).Take(100));
             Assert.Equal(
-                exchange("0A 00 0E 00 00 00 00 00 00 00", version.ToArray()) + exchange("0A 00 C8 00 00 00 00 00 00 00", fragment.ToArray()),
+                exchange("0A 00 0E 00 00 00 00 00 00 00", version.ToArray()) + exchange("0A 00 C8 00 00 00 00 00 00 00", fragment.ToArray())
+                + exchange("0C 00 0E 00 00 00 00 00 00 00 00 00", version.ToArray()) + "Not a hex value: 0G\n",
                 result.Text);
         }
     }

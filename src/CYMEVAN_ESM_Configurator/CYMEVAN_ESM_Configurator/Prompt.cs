@@ -30,7 +30,9 @@ namespace ESMConfigurator
 
 			prompt.AcceptButton = confirmation;
 
-			return prompt.ShowDialog() == DialogResult.OK ? textBox.Text : "";
+			string result = prompt.ShowDialog() == DialogResult.OK ? textBox.Text : "";
+			prompt.Dispose();
+			return result;
 		}
 	}
 }

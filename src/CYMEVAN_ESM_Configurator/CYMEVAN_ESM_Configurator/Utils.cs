@@ -117,7 +117,7 @@ namespace ESMConfigurator
 				{
 					string errStr = String.Format("{0}: не корректно задан ключ для устройства ({1})", DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss"), hex);
 					MessageBox.Show(errStr, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					++i;
+					throw new ArgumentException(errStr);
 				}
 				else
 				{

@@ -175,10 +175,13 @@ namespace ESMConfigurator
 			int pendingBytesCount = comPort.BytesToRead;
 
 			var receiveData = new byte[pendingBytesCount];
-			comPort.Read(receiveData, 0, pendingBytesCount);
-			unprocessedData.AddRange(receiveData);
+			Array.Resize(ref receiveData, comPort.Read(receiveData, 0, pendingBytesCount));
+			lock (unprocessedData)
+			{
+				unprocessedData.AddRange(receiveData);
 
-			timeFromReceive.Restart();
+				timeFromReceive.Restart();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -190,15 +193,21 @@ namespace ESMConfigurator
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte[] GetUnprocessedData()
 		{
-			var result = unprocessedData.ToArray();
-			unprocessedData.Clear();
-			return result;
+			lock (unprocessedData)
+			{
+				var result = unprocessedData.ToArray();
+				unprocessedData.Clear();
+				return result;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void ClearUnprocessedData()
 		{
-			unprocessedData.Clear();
+			lock (unprocessedData)
+			{
+				unprocessedData.Clear();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -377,7 +386,8 @@ namespace ESMConfigurator
 				do
 				{
 					ClearUnprocessedData();
-					while ((double)timer.ElapsedMilliseconds / 1000 < waitTime)
+					var passTimer = Stopwatch.StartNew();
+					while ((double)passTimer.ElapsedMilliseconds / 1000 < waitTime)
 					{
 						if (unprocessedData.Count == 0)
 						{
@@ -434,7 +444,7 @@ namespace ESMConfigurator
 			int repeatCount = 0;
 			while (true)
 			{
-				unprocessedData.Clear();
+				ClearUnprocessedData();
 				comPort.DiscardInBuffer();
 
 				var hptr = GCHandle.Alloc(new byte[messageHeaderLength], GCHandleType.Pinned);

@@ -528,7 +528,7 @@ namespace GsmSettings
 			{
 				if ((UInt16)value == 0)
 					return "Авто";
-				return value;
+				return value + " кБит/с";
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
