@@ -181,13 +181,14 @@ namespace ESMConfigurator
             {
                 this.progressTimer.Stop();
                 this.executeButton.Enabled = true;
-                if (!this.transfer.IsFaulted && this.transfer.Result)
+                bool acknowledged = !this.transfer.IsFaulted && this.transfer.Result;
+                if (acknowledged)
                 {
                     this.progressBar.Value = 100;
                     this.progressLabel.Text = this.progressBar.Value + "%";
                 }
 
-                this.infoLabel.Text = !this.transfer.IsFaulted && this.transfer.Result ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
+                this.infoLabel.Text = acknowledged ? "X21 acknowledged the transfer" : "X21 did not acknowledge the transfer";
             }
         }
 

@@ -103,10 +103,7 @@ namespace ESMConfigurator
 				// the answer is whole once the line has been quiet for a moment
 				if (IsDataAvailable() && TimeFromLastReceivedData() > 0.05)
 				{
-					lock (unprocessedData)
-					{
-						return GetUnprocessedData();
-					}
+					return GetUnprocessedData();
 				}
 				Thread.Sleep(5);
 			}
