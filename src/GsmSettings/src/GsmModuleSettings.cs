@@ -13,25 +13,25 @@ namespace GsmSettings
 		#region .ctor
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public GsmModuleSettings(string profileName)
+		public GsmModuleSettings(string settingsText)
 		{
 			provider = new SettingsStorage.RecordStore();
-			provider.SaveRecord(profileName);
+			provider.LoadFromText(settingsText);
 		}
 		#endregion
 
 		#region public methods
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void LoadFromText(string profileName)
+		public void LoadFromText(string settingsText)
 		{
-			provider.SaveRecord(profileName);
+			provider.LoadFromText(settingsText);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string SaveToText()
 		{
-			return provider.GetLocation();
+			return provider.SaveToText();
 		}
 
 		#endregion
@@ -49,7 +49,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("PIN").szCDokA62n(value);
+				provider.FindRecord("PIN").SetValue(value);
 			}
 		}
 
@@ -62,11 +62,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return provider.FindRecord("PIN_USE").asvSXOWUHK();
+				return provider.FindRecord("PIN_USE").GetBoolValue();
 			}
 			set
 			{
-				provider.FindRecord("PIN_USE").szCDokA62n(value);
+				provider.FindRecord("PIN_USE").SetValue(value);
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("USER_NUMBER_1").szCDokA62n(value);
+				provider.FindRecord("USER_NUMBER_1").SetValue(value);
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("USER_NUMBER_2").szCDokA62n(value);
+				provider.FindRecord("USER_NUMBER_2").SetValue(value);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("USER_NUMBER_3").szCDokA62n(value);
+				provider.FindRecord("USER_NUMBER_3").SetValue(value);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("USER_NUMBER_4").szCDokA62n(value);
+				provider.FindRecord("USER_NUMBER_4").SetValue(value);
 			}
 		}
 
@@ -143,11 +143,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return provider.FindRecord("SMS_ALARM").asvSXOWUHK();
+				return provider.FindRecord("SMS_ALARM").GetBoolValue();
 			}
 			set
 			{
-				provider.FindRecord("SMS_ALARM").szCDokA62n(value);
+				provider.FindRecord("SMS_ALARM").SetValue(value);
 			}
 		}
 
@@ -160,11 +160,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return provider.FindRecord("SMS_BYPASS").asvSXOWUHK();
+				return provider.FindRecord("SMS_BYPASS").GetBoolValue();
 			}
 			set
 			{
-				provider.FindRecord("SMS_BYPASS").szCDokA62n(value);
+				provider.FindRecord("SMS_BYPASS").SetValue(value);
 			}
 		}
 
@@ -176,11 +176,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToByte(provider.FindRecord("ALARM_CALL_NUMBER").fLeg5hkB3I());
+				return Convert.ToByte(provider.FindRecord("ALARM_CALL_NUMBER").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("ALARM_CALL_NUMBER").szCDokA62n(value);
+				provider.FindRecord("ALARM_CALL_NUMBER").SetValue(value);
 			}
 		}
 
@@ -193,11 +193,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToUInt16(provider.FindRecord("CAN_SPEED").fLeg5hkB3I());
+				return Convert.ToUInt16(provider.FindRecord("CAN_SPEED").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("CAN_SPEED").szCDokA62n(value);
+				provider.FindRecord("CAN_SPEED").SetValue(value);
 			}
 		}
 
@@ -210,11 +210,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToUInt16(provider.FindRecord("IM_ID").fLeg5hkB3I());
+				return Convert.ToUInt16(provider.FindRecord("IM_ID").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("IM_ID").szCDokA62n(value);
+				provider.FindRecord("IM_ID").SetValue(value);
 			}
 		}
 
@@ -226,11 +226,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToByte(provider.FindRecord("SENSOR_KICK").fLeg5hkB3I());
+				return Convert.ToByte(provider.FindRecord("SENSOR_KICK").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("SENSOR_KICK").szCDokA62n(value);
+				provider.FindRecord("SENSOR_KICK").SetValue(value);
 			}
 		}
 
@@ -242,11 +242,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToByte(provider.FindRecord("SENSOR_MOVE").fLeg5hkB3I());
+				return Convert.ToByte(provider.FindRecord("SENSOR_MOVE").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("SENSOR_MOVE").szCDokA62n(value);
+				provider.FindRecord("SENSOR_MOVE").SetValue(value);
 			}
 		}
 
@@ -258,11 +258,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToByte(provider.FindRecord("SENSOR_LIFT").fLeg5hkB3I());
+				return Convert.ToByte(provider.FindRecord("SENSOR_LIFT").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("SENSOR_LIFT").szCDokA62n(value);
+				provider.FindRecord("SENSOR_LIFT").SetValue(value);
 			}
 		}
 
@@ -275,11 +275,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToUInt16(provider.FindRecord("VOLTAGE_LOW").fLeg5hkB3I());
+				return Convert.ToUInt16(provider.FindRecord("VOLTAGE_LOW").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("VOLTAGE_LOW").szCDokA62n(value);
+				provider.FindRecord("VOLTAGE_LOW").SetValue(value);
 			}
 		}
 
@@ -291,11 +291,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToInt16(provider.FindRecord("VOLTAGE_K").fLeg5hkB3I());
+				return Convert.ToInt16(provider.FindRecord("VOLTAGE_K").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("VOLTAGE_K").szCDokA62n(value);
+				provider.FindRecord("VOLTAGE_K").SetValue(value);
 			}
 		}
 
@@ -311,7 +311,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("BALANCE").szCDokA62n(value);
+				provider.FindRecord("BALANCE").SetValue(value);
 			}
 		}
 
@@ -327,7 +327,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("GPRS_NAME").szCDokA62n(value);
+				provider.FindRecord("GPRS_NAME").SetValue(value);
 			}
 		}
 
@@ -343,7 +343,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("GPRS_USER_NAME").szCDokA62n(value);
+				provider.FindRecord("GPRS_USER_NAME").SetValue(value);
 			}
 		}
 
@@ -359,7 +359,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("GPRS_USER_PASS").szCDokA62n(value);
+				provider.FindRecord("GPRS_USER_PASS").SetValue(value);
 			}
 		}
 
@@ -375,7 +375,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("DNS_0").szCDokA62n(value);
+				provider.FindRecord("DNS_0").SetValue(value);
 			}
 		}
 
@@ -391,7 +391,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("DNS_1").szCDokA62n(value);
+				provider.FindRecord("DNS_1").SetValue(value);
 			}
 		}
 
@@ -404,11 +404,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return provider.FindRecord("SSL_USED").asvSXOWUHK();
+				return provider.FindRecord("SSL_USED").GetBoolValue();
 			}
 			set
 			{
-				provider.FindRecord("SSL_USED").szCDokA62n(value);
+				provider.FindRecord("SSL_USED").SetValue(value);
 			}
 		}
 
@@ -424,7 +424,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("SERVER_NAME").szCDokA62n(value);
+				provider.FindRecord("SERVER_NAME").SetValue(value);
 			}
 		}
 
@@ -437,11 +437,11 @@ namespace GsmSettings
 		{
 			get
 			{
-				return Convert.ToUInt16(provider.FindRecord("SERVER_PORT").fLeg5hkB3I());
+				return Convert.ToUInt16(provider.FindRecord("SERVER_PORT").GetValue());
 			}
 			set
 			{
-				provider.FindRecord("SERVER_PORT").szCDokA62n(value);
+				provider.FindRecord("SERVER_PORT").SetValue(value);
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("SERVER_USER_NAME").szCDokA62n(value);
+				provider.FindRecord("SERVER_USER_NAME").SetValue(value);
 			}
 		}
 
@@ -473,7 +473,7 @@ namespace GsmSettings
 			}
 			set
 			{
-				provider.FindRecord("SERVER_USER_PASS").szCDokA62n(value);
+				provider.FindRecord("SERVER_USER_PASS").SetValue(value);
 			}
 		}
 		#endregion prioperties

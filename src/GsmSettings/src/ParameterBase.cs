@@ -26,13 +26,13 @@ namespace Settings.Core
 		#region Public methods
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static ParameterBase[] Get(string text)
+		public static ParameterBase[] Parse(string text)
 		{
 			return text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(line => new ParameterBase(line)).ToArray();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string Set(ParameterBase[] parameters)
+		public static string ToText(ParameterBase[] parameters)
 		{
 			return string.Join("\r\n", parameters.Select(x => x.Name + "=" + x.value));
 		}
@@ -43,31 +43,31 @@ namespace Settings.Core
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void szCDokA62n(string value)
+		public void SetValue(string value)
 		{
 			this.value = value ?? string.Empty;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void szCDokA62n(bool value)
+		public void SetValue(bool value)
 		{
 			this.value = value ? "1" : "0";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void szCDokA62n(IConvertible value)
+		public void SetValue(IConvertible value)
 		{
 			this.value = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool asvSXOWUHK()
+		public bool GetBoolValue()
 		{
 			return value == "1";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string fLeg5hkB3I()
+		public string GetValue()
 		{
 			return value;
 		}

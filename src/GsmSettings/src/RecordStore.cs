@@ -26,15 +26,15 @@ namespace SettingsStorage
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SaveRecord(string text)
+		public void LoadFromText(string text)
 		{
-			parameters = ParameterBase.Get(text);
+			parameters = ParameterBase.Parse(text);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string GetLocation()
+		public string SaveToText()
 		{
-			return ParameterBase.Set(parameters);
+			return ParameterBase.ToText(parameters);
 		}
 		#endregion
 	}
