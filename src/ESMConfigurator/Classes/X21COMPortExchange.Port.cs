@@ -11,7 +11,7 @@ namespace ESMConfigurator
 	{
 		public delegate void SendDataProgress(double progress);
 
-		System.Threading.Timer monoPortReader; // Mono never raises DataReceived: the port is read from here
+		Timer monoPortReader; // Mono never raises DataReceived: the port is read from here
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public X21COMPortExchange(int timeout) : this()
@@ -22,7 +22,7 @@ namespace ESMConfigurator
 
 			if (Connect(name) && Type.GetType("Mono.Runtime") != null)
 			{
-				monoPortReader = new System.Threading.Timer(ReadPortOnMono, null, 0, 10);
+				monoPortReader = new Timer(ReadPortOnMono, null, 0, 10);
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace ESMConfigurator
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Byte[] Exchange(MessageType messageType, Byte[] request, Int32 requestHeaderLength, double timeout, bool noResponse)
 		{
-			var header = new UShortPair();
+			var header = new MessageHeader();
 			header.length = (UInt16)(messageHeaderLength + (request == null ? 0 : request.Length));
 			header.type = (UInt16)messageType;
 

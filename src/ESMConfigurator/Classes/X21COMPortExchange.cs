@@ -57,7 +57,7 @@ namespace ESMConfigurator
 		#pragma warning disable 0169
 
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
-		struct UShortPair
+		struct MessageHeader
 		{
 			[MarshalAs(UnmanagedType.U2)]
 			public UInt16 length; // длина сообщения, включая заголовок
@@ -310,19 +310,19 @@ namespace ESMConfigurator
 			Marshal.StructureToPtr(headerObject, hptrHeader.AddrOfPinnedObject(), false);
 			hptrHeader.Free();
 
-			var responseData = new byte[data.Length + headerSize];
+			var frame = new byte[data.Length + headerSize];
 
-			header.CopyTo(responseData, 0);
-			data.CopyTo(responseData, headerSize);
+			header.CopyTo(frame, 0);
+			data.CopyTo(frame, headerSize);
 
-			var responseDataHashptr = GCHandle.Alloc(responseData, GCHandleType.Pinned);
+			var hptrFrame = GCHandle.Alloc(frame, GCHandleType.Pinned);
 
-			var crc = X21Tools.CRC32(responseData, 0, (int)data.Length + headerSize - 2);
-			Marshal.WriteInt16(responseDataHashptr.AddrOfPinnedObject() + headerSize - 2, (Int16)crc);
+			var crc = X21Tools.CRC32(frame, 0, data.Length + headerSize - 2);
+			Marshal.WriteInt16(hptrFrame.AddrOfPinnedObject() + headerSize - 2, (Int16)crc);
 
-			responseDataHashptr.Free();
+			hptrFrame.Free();
 
-			comPort.Write(responseData, 0, responseData.Length);
+			comPort.Write(frame, 0, frame.Length);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -447,16 +447,15 @@ namespace ESMConfigurator
 				ClearUnprocessedData();
 				comPort.DiscardInBuffer();
 
-				var hptr = GCHandle.Alloc(new byte[messageHeaderLength], GCHandleType.Pinned);
+				var hptrHeader = GCHandle.Alloc(new byte[messageHeaderLength], GCHandleType.Pinned);
 
-				var h = new UShortPair();
-				h.length = messageHeaderLength;
-				h.type = (UInt16)MessageType.MSG_TYPE_GSM_GET_UPDATE_STATUS;
+				var header = new MessageHeader();
+				header.length = messageHeaderLength;
+				header.type = (UInt16)MessageType.MSG_TYPE_GSM_GET_UPDATE_STATUS;
 
-				var data = new Byte[messageHeaderLength];
-				Marshal.StructureToPtr(h, hptr.AddrOfPinnedObject(), false);
-				data = (Byte[])hptr.Target;
-				hptr.Free();
+				Marshal.StructureToPtr(header, hptrHeader.AddrOfPinnedObject(), false);
+				var data = (Byte[])hptrHeader.Target;
+				hptrHeader.Free();
 
 				comPort.Write(data, 0, data.Length);
 
@@ -472,18 +471,17 @@ namespace ESMConfigurator
 
 				if (response[response.Length - 1] != 0)
 				{
-					var hptr1 = GCHandle.Alloc(new byte[messageHeaderLength], GCHandleType.Pinned);
+					var hptrConfirmHeader = GCHandle.Alloc(new byte[messageHeaderLength], GCHandleType.Pinned);
 
-					var h1 = new UShortPair();
-					h1.length = messageHeaderLength;
-					h1.type = (UInt16)MessageType.MSG_TYPE_GSM_SEND_UPDATE_DATA;
+					var confirmHeader = new MessageHeader();
+					confirmHeader.length = messageHeaderLength;
+					confirmHeader.type = (UInt16)MessageType.MSG_TYPE_GSM_SEND_UPDATE_DATA;
 
-					var data1 = new Byte[messageHeaderLength];
-					Marshal.StructureToPtr(h1, hptr1.AddrOfPinnedObject(), false);
-					data1 = (Byte[])hptr1.Target;
-					hptr1.Free();
+					Marshal.StructureToPtr(confirmHeader, hptrConfirmHeader.AddrOfPinnedObject(), false);
+					var confirmData = (Byte[])hptrConfirmHeader.Target;
+					hptrConfirmHeader.Free();
 
-					comPort.Write(data1, 0, data1.Length);
+					comPort.Write(confirmData, 0, confirmData.Length);
 					return true;
 				}
 
