@@ -27,7 +27,7 @@ UPDATE_TYPES = {BEGIN_FIRMWARE_UPDATE, BEGIN_WAVE_UPDATE, BEGIN_SETTINGS_UPDATE}
 FRAGMENT_SIZE = 100
 
 RESX = os.path.join(os.path.dirname(os.path.abspath(__file__)),
-                    "..", "src", "ESMConfigurator", "_ESM_Configurator", "Properties", "Resources.resx")
+                    "..", "src", "ESMConfigurator", "Properties", "Resources.resx")
 
 
 def make_crc_table():
