@@ -51,7 +51,7 @@ namespace ESMConfigurator
             // 
             this.pollingTimer.Enabled = true;
             this.pollingTimer.Interval = 1000;
-            this.pollingTimer.Tick += new System.EventHandler(this.Event_ObservTimerTick);
+            this.pollingTimer.Tick += new System.EventHandler(this.Event_PollingTimerTick);
             // 
             // state
             // 

@@ -41,7 +41,7 @@ namespace ESMConfigurator
             // Nothing to do
         }
 
-        private void Event_ObservTimerTick(object sender, EventArgs e)
+        private void Event_PollingTimerTick(object sender, EventArgs e)
         {
             if (this.port != null)
             {
@@ -56,7 +56,7 @@ namespace ESMConfigurator
                         // Get data if data is available
                         if (this.port.IsDataAvailable())
                         {
-                            byte[] readData = port.GetUnprocessedData();
+                            this.port.GetUnprocessedData();
                         }
                     }
                 }
@@ -74,11 +74,7 @@ namespace ESMConfigurator
 
         private X21COMPortExchange CreatePort()
         {
-            X21COMPortExchange port;
-
-            port = new X21COMPortExchange(1000);
-
-            return port;
+            return new X21COMPortExchange(1000);
         }
 
         private void Event_FormClosed(object sender, FormClosedEventArgs e)

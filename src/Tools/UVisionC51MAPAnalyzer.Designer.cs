@@ -35,7 +35,7 @@ namespace ESMConfigurator
             this.ParameterComboBox = new System.Windows.Forms.ComboBox();
             this.ParameterLabel = new System.Windows.Forms.Label();
             this.DisplayButton = new System.Windows.Forms.Button();
-            this.ServoMotorResultTextBox = new System.Windows.Forms.RichTextBox();
+            this.MapResultTextBox = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
             // openFileDialog
@@ -90,21 +90,21 @@ namespace ESMConfigurator
             this.DisplayButton.UseVisualStyleBackColor = true;
             this.DisplayButton.Click += new System.EventHandler(this.DisplayButtonClick);
             // 
-            // ServoMotorResultTextBox
+            // MapResultTextBox
             // 
-            this.ServoMotorResultTextBox.Location = new System.Drawing.Point(15, 69);
-            this.ServoMotorResultTextBox.Name = "ServoMotorResultTextBox";
-            this.ServoMotorResultTextBox.ReadOnly = true;
-            this.ServoMotorResultTextBox.Size = new System.Drawing.Size(341, 132);
-            this.ServoMotorResultTextBox.TabIndex = 6;
-            this.ServoMotorResultTextBox.Text = "";
+            this.MapResultTextBox.Location = new System.Drawing.Point(15, 69);
+            this.MapResultTextBox.Name = "MapResultTextBox";
+            this.MapResultTextBox.ReadOnly = true;
+            this.MapResultTextBox.Size = new System.Drawing.Size(341, 132);
+            this.MapResultTextBox.TabIndex = 6;
+            this.MapResultTextBox.Text = "";
             // 
             // UVisionC51MAPAnalyzer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(368, 213);
-            this.Controls.Add(this.ServoMotorResultTextBox);
+            this.Controls.Add(this.MapResultTextBox);
             this.Controls.Add(this.DisplayButton);
             this.Controls.Add(this.ParameterComboBox);
             this.Controls.Add(this.ParameterLabel);
@@ -124,6 +124,6 @@ namespace ESMConfigurator
         private System.Windows.Forms.ComboBox ParameterComboBox;
         private System.Windows.Forms.Label ParameterLabel;
         private System.Windows.Forms.Button DisplayButton;
-        private System.Windows.Forms.RichTextBox ServoMotorResultTextBox;
+        private System.Windows.Forms.RichTextBox MapResultTextBox;
     }
 }

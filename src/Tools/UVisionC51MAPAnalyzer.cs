@@ -101,7 +101,7 @@ namespace ESMConfigurator
             }
             else
             {
-                int arrayLength = Convert.ToInt32(this.hexFileData[type.Address]);
+                int arrayLength = this.hexFileData[type.Address];
                 for (int j = 0; j < arrayLength; j++)
                 {
                     for (int i = 0; i < type.Length; i++)
@@ -136,11 +136,11 @@ namespace ESMConfigurator
 
                 for (int i = 0; i < mapList.Count; i++)
                 {
-                    this.ServoMotorResultTextBox.AppendText(mapList[i] + "\t");
+                    this.MapResultTextBox.AppendText(mapList[i] + "\t");
 
                     if ((i + 1) % 8 == 0)
                     {
-                        this.ServoMotorResultTextBox.AppendText("\n");
+                        this.MapResultTextBox.AppendText("\n");
                     }
                 }
             }

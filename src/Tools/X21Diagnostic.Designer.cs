@@ -40,7 +40,7 @@ namespace ESMConfigurator
             this.showFrameCheckBox = new System.Windows.Forms.CheckBox();
             this.showDigit8BitCheckBox = new System.Windows.Forms.CheckBox();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-            this.protocolComboBox = new System.Windows.Forms.Label();
+            this.protocolLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // resultTextBox
@@ -129,21 +129,21 @@ namespace ESMConfigurator
             // 
             this.saveFileDialog.Filter = "Binary file (.bin)|*.bin|All files (*.*)|*.*";
             // 
-            // protocolComboBox
+            // protocolLabel
             // 
-            this.protocolComboBox.AutoSize = true;
-            this.protocolComboBox.Location = new System.Drawing.Point(109, 290);
-            this.protocolComboBox.Name = "protocolComboBox";
-            this.protocolComboBox.Size = new System.Drawing.Size(131, 13);
-            this.protocolComboBox.TabIndex = 19;
-            this.protocolComboBox.Text = "}, Protocol COM_PORT_D8";
+            this.protocolLabel.AutoSize = true;
+            this.protocolLabel.Location = new System.Drawing.Point(109, 290);
+            this.protocolLabel.Name = "protocolLabel";
+            this.protocolLabel.Size = new System.Drawing.Size(131, 13);
+            this.protocolLabel.TabIndex = 19;
+            this.protocolLabel.Text = "}, Protocol COM_PORT_D8";
             // 
             // X21Diagnostic
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(384, 330);
-            this.Controls.Add(this.protocolComboBox);
+            this.Controls.Add(this.protocolLabel);
             this.Controls.Add(this.showDigit8BitCheckBox);
             this.Controls.Add(this.showFrameCheckBox);
             this.Controls.Add(this.exchangeButton);
@@ -175,6 +175,6 @@ namespace ESMConfigurator
         private System.Windows.Forms.CheckBox showFrameCheckBox;
         private System.Windows.Forms.CheckBox showDigit8BitCheckBox;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
-        private System.Windows.Forms.Label protocolComboBox;
+        private System.Windows.Forms.Label protocolLabel;
     }
 }

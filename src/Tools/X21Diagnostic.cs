@@ -21,9 +21,7 @@ namespace ESMConfigurator
 
         private X21COMPortExchange CreatePort()
         {
-            X21COMPortExchange port = new X21COMPortExchange(1000);
-
-            return port;
+            return new X21COMPortExchange(1000);
         }
 
         private void Event_FormClosed(object sender, FormClosedEventArgs e)
@@ -49,23 +47,23 @@ namespace ESMConfigurator
                         byte[] readData = this.port.GetUnprocessedData();
                         if (readData != null)
                         {
-                            string temp;
+                            string received;
                             if (this.showDigit8BitCheckBox.Checked == false)
                             {
-                                temp = LogUtil.getString(readData);
+                                received = LogUtil.getString(readData);
                             }
                             else
                             {
-                                temp = LogUtil.getStringDigit8(readData);
+                                received = LogUtil.getStringDigit8(readData);
                             }
 
                             if (this.showFrameCheckBox.Checked == true)
                             {
-                                this.resultTextBox.AppendText(savedContent + " << [" + temp + "]\n");
+                                this.resultTextBox.AppendText(savedContent + " << [" + received + "]\n");
                             }
                             else
                             {
-                                this.resultTextBox.AppendText(temp + "\n");
+                                this.resultTextBox.AppendText(received + "\n");
                             }
                         }
                     }
@@ -118,23 +116,23 @@ namespace ESMConfigurator
                 // Set check or not
                 if (readData != null)
                 {
-                    string temp;
+                    string received;
                     if (this.showDigit8BitCheckBox.Checked == false)
                     {
-                        temp = LogUtil.getString(readData);
+                        received = LogUtil.getString(readData);
                     }
                     else
                     {
-                        temp = LogUtil.getStringDigit8(readData);
+                        received = LogUtil.getStringDigit8(readData);
                     }
 
                     if (this.showFrameCheckBox.Checked == true)
                     {
-                        this.resultTextBox.AppendText(savedContent + " << [" + temp + "]\n");
+                        this.resultTextBox.AppendText(savedContent + " << [" + received + "]\n");
                     }
                     else
                     {
-                        this.resultTextBox.AppendText(temp + "\n");
+                        this.resultTextBox.AppendText(received + "\n");
                     }
                 }
                 else

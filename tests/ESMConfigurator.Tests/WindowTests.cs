@@ -145,7 +145,7 @@ public class WindowTests
         using (var form = new UVisionC51MAPAnalyzer())
         {
             form.Show();
-            var result = Ui.Field<RichTextBox>(form, "ServoMotorResultTextBox");
+            var result = Ui.Field<RichTextBox>(form, "MapResultTextBox");
             var display = Ui.Field<Button>(form, "DisplayButton");
 
             // without a file, choosing the item shows nothing and Display shows no map (but an error, closed here)
