@@ -63,16 +63,16 @@ namespace ESMConfigurator
                     try
                     {
                         if (_onGetValue != null)
-                            _onGetValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out pValue);
+                            _onGetValue(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber), out pValue);
                         else if (_onQueryValue != null)
-                            _onQueryValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out requestPId, out pValue, out pHoveId);
+                            _onQueryValue(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber), out requestPId, out pValue, out pHoveId);
                     }
                     catch
                     {
                     }
-                    if ((int)pValue == (UInt32)(UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber)))
+                    if (pValue == UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber))
                     {
-                        pId = (UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber));
+                        pId = UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber);
                         break;
                     }
                 }
@@ -92,14 +92,14 @@ namespace ESMConfigurator
                 try
                 {
                     if (_onGetValue != null)
-                        _onGetValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out value);
+                        _onGetValue(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber), out value);
                     else if (_onQueryValue != null)
-                        _onQueryValue((UInt32)(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber)), out requestPId, out value, out hoveId);
+                        _onQueryValue(UInt16.Parse(opt.ID, System.Globalization.NumberStyles.HexNumber), out requestPId, out value, out hoveId);
                 }
                 catch
                 {
                 }
-                if (value == (UInt32)(UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber)))
+                if (value == UInt16.Parse(opt.Value, System.Globalization.NumberStyles.HexNumber))
                 {
                     return opt;
                 }
@@ -184,8 +184,7 @@ namespace ESMConfigurator
                         }
 
                         LinkLabel NewQuestion = new LinkLabel();
-                        Label NewValuesBackground;
-                        NewValuesBackground = new Label();
+                        Label NewValuesBackground = new Label();
                         x = (this.ForcedParameters != null) ? 31 : 0;
 
                         if (this.SeparatorHeight != 0)
@@ -226,8 +225,7 @@ namespace ESMConfigurator
                         NewQuestion.Size = new System.Drawing.Size(nameWidth, NameHeight);
                         NewQuestion.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                         NewQuestion.AutoEllipsis = true;
-                        string _cString = Parameters.Param[i]?.Name;
-                        NewQuestion.Text = _cString;
+                        NewQuestion.Text = Parameters.Param[i]?.Name;
                         NewQuestion.LinkColor = System.Drawing.Color.MediumBlue;
                         NewQuestion.Click += HelpButton_Click;
 

@@ -107,13 +107,10 @@ namespace ESMConfigurator
 				throw new ArgumentException(String.Format("Incorrect string length: {0}", hex.Length));
 
 			byte[] arr = new byte[hex.Length >> 1];
-			int l = hex.Length;
 
-			for (int i = 0; i < l; ++i)
+			for (int i = 0; i < hex.Length; ++i)
 			{
-				char[] chars = hex.ToCharArray();
-
-				if (!Uri.IsHexDigit(chars[i]) || !Uri.IsHexDigit(chars[i + 1]))
+				if (!Uri.IsHexDigit(hex[i]) || !Uri.IsHexDigit(hex[i + 1]))
 				{
 					string errStr = String.Format("{0}: не корректно задан ключ для устройства ({1})", DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss"), hex);
 					MessageBox.Show(errStr, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
